@@ -1,0 +1,7 @@
+namespace Kompozyt10
+{
+	public interface IOdwiedzający
+    {
+	    void Odwiedź(Pracownik pracwnik);
+	}
+}
