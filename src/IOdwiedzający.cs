@@ -2,6 +2,6 @@ namespace Kompozyt10
 {
 	public interface IOdwiedzający
     {
-	    void Odwiedź(Pracownik pracwnik);
+	    void Odwiedź(Pracownik pracownik);
 	}
 }

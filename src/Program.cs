@@ -39,7 +39,7 @@ namespace Kompozyt10
 			Console.WriteLine(dot.Count());
 			
 			IEnumerable<string> lista = dot.Cast<Pracownik>().Select(pracownik => pracownik.ToString());
-			List<string> listaSpietrszona = lista.ToList();
+			List<string> listaSpłaszczona = lista.ToList();
 			
 			Console.WriteLine("---");
 			IEnumerator<Pracownik> enumerator = dot.GetEnumerator();
