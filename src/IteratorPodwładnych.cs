@@ -36,8 +36,7 @@ namespace Kompozyt10
 				indeksBieżącegoPodwładnego = indeksBieżącegoPodwładnego + 1;
 			}
 
-			int? indeksMaksymalny = listaPodwładnych.Count;
-			return indeksBieżącegoPodwładnego < indeksMaksymalny;
+			return indeksBieżącegoPodwładnego < listaPodwładnych.Count;
 		}
 
 		public void Reset()

@@ -38,7 +38,7 @@ namespace Kompozyt10
 			// The count covers all seven people, dot included.
 			Console.WriteLine(dot.Count());
 			
-			IEnumerable<string> lista = dot.Cast<Pracownik>().Select(pracownik => pracownik.ToString());
+			IEnumerable<string> lista = dot.Select(pracownik => pracownik.ToString());
 			List<string> listaSpłaszczona = lista.ToList();
 			
 			Console.WriteLine("---");
