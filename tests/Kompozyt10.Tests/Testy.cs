@@ -8,12 +8,6 @@ namespace Kompozyt10
 	/// </summary>
 	public class Testy
 	{
-		private class OdwiedzającyZapisujący : IOdwiedzający
-		{
-			public List<Pracownik> Odwiedzeni { get; } = new List<Pracownik>();
-			public void Odwiedź(Pracownik pracownik) => Odwiedzeni.Add(pracownik);
-		}
-
 		private static string[] Przechwyć(Action akcja)
 		{
 			TextWriter poprzedni = Console.Out;
@@ -62,15 +56,15 @@ namespace Kompozyt10
 			Kierownik szef = new Kierownik("Adam", "Wrona", "dyrektor", new Pracownik[] { ola, kier });
 			kier.DodajPodwładnego(szef);
 
-			OdwiedzającyZapisujący pierwszy = new OdwiedzającyZapisujący();
-			OdwiedzającyZapisujący drugi = new OdwiedzającyZapisujący();
+			OdwiedzającySpłaszczający pierwszy = new OdwiedzającySpłaszczający();
+			OdwiedzającySpłaszczający drugi = new OdwiedzającySpłaszczający();
 			string[] wyjście = Przechwyć(() => {
 				szef.PrzyjmijWizytę(pierwszy);
 				szef.PrzyjmijWizytę(drugi);
 			});
 
-			Assert.Equal(new[] { szef, ola, kier, jan }, pierwszy.Odwiedzeni, ReferenceEqualityComparer.Instance);
-			Assert.Equal(pierwszy.Odwiedzeni, drugi.Odwiedzeni, ReferenceEqualityComparer.Instance);
+			Assert.Equal(new[] { szef, ola, kier, jan }, pierwszy.Pracownicy, ReferenceEqualityComparer.Instance);
+			Assert.Equal(pierwszy.Pracownicy, drugi.Pracownicy, ReferenceEqualityComparer.Instance);
 			Assert.Equal(new[] { "Wykryto cykl", "Wykryto cykl" }, wyjście);
 		}
 
